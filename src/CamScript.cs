@@ -1,0 +1,83 @@
+using UnityEngine;
+
+public class CamScript : MonoBehaviour
+{
+
+	public GUITexture  Btn_Cam;
+	
+	public GameObject Target;
+	
+	int CamCount;
+	
+	public GameObject CamAtPos1;
+	public GameObject CamAtPos2;
+	public GameObject CamAtPos3;
+	public GameObject CamAtPos4;
+
+	public CamScript ()
+	{
+	}
+
+	// Use this for initialization
+	void Start ()
+	{
+		
+		CamCount = 1;
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		
+		if (Input.GetMouseButtonDown (0)) {
+			ButtonEventDown (Input.mousePosition);
+		}
+		
+		
+		if (CamCount == 1) {
+			Target.transform.localPosition = Vector3.Lerp (Target.transform.localPosition,CamAtPos1.transform.localPosition,Time.deltaTime*2f);
+			Target.transform.localEulerAngles = Vector3.Lerp(Target.transform.localEulerAngles,CamAtPos1.transform.localEulerAngles,Time.deltaTime*2f);
+			 
+		
+	} else if (CamCount == 2) {
+			Target.transform.localPosition = Vector3.Lerp (Target.transform.localPosition,CamAtPos2.transform.localPosition,Time.deltaTime*2f);
+			Target.transform.localEulerAngles = Vector3.Lerp(Target.transform.localEulerAngles,CamAtPos2.transform.localEulerAngles,Time.deltaTime*2f);
+
+	} else if (CamCount == 3) {
+			Target.transform.localPosition = Vector3.Lerp (Target.transform.localPosition,CamAtPos3.transform.localPosition,Time.deltaTime*2f);
+			Target.transform.localEulerAngles = Vector3.Lerp(Target.transform.localEulerAngles,CamAtPos3.transform.localEulerAngles,Time.deltaTime*2f);
+		
+	} else if (CamCount == 4) {
+			Target.transform.localPosition = Vector3.Lerp (Target.transform.localPosition,CamAtPos4.transform.localPosition,Time.deltaTime*2f);
+			Target.transform.localEulerAngles = Vector3.Lerp(Target.transform.localEulerAngles,CamAtPos4.transform.localEulerAngles,Time.deltaTime*2f);
+		
+		
+	}
+		
+		
+	}
+	
+	
+	
+	
+	
+	void ButtonEventDown (Vector3 Pos)
+	{
+		if (Btn_Cam.GetScreenRect ().Contains (Pos)) {
+			if (CamCount <= 3) {
+				CamCount++;
+			} else {
+				CamCount = 1;
+			}
+		}
+	}
+	
+	void CamMove ()
+	{
+		
+	
+		
+		
+	}
+	
+}
