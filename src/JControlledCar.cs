@@ -358,6 +358,10 @@ public class JControlledCar : JCar
 				stopTrainSound();
 				GameObject.Find ("StationSound").gameObject.audio.Play();				
 		}
+		// Entering the armed stop trigger (the only active one) shows ParkNow.
+		if (cold.gameObject == newsmoothfollow.myScript.BusStopTriggers1 || cold.gameObject == newsmoothfollow.myScript.BusStopTriggers2 || cold.gameObject == newsmoothfollow.myScript.BusStopTriggers3 || cold.gameObject == newsmoothfollow.myScript.BusStopTriggers4) {
+				ParkNow.gameObject.SetActive (true);
+		}
 	
 		
 		// Each pair of triggers hides or shows one scenery pack. The activeInHierarchy check makes
@@ -603,10 +607,9 @@ public class JControlledCar : JCar
 				}	
 		}
 		print ("+++++++++++++++++++" + StopsReached);
-		print ("-------------------" + LevelCharController.NumberOfBusStops [CurrentLevelNew-1]);
 		// The level completes when the stop count equals the stop total for the current level.
-		// CurrentLevelNew must be at least 1 and within the NumberOfBusStops array.
-		if (StopsReached == LevelCharController.NumberOfBusStops [CurrentLevelNew-1]) {
+		// Free mode (level 100) has no stop total: its stops never complete the level.
+		if (!MenuGUI_FT.freeModeActivated && StopsReached == LevelCharController.NumberOfBusStops [CurrentLevelNew-1]) {
 				Invoke ("CallLevelComplete", 1f);			
 		}
 		foreach (Animator i in LevelCharController.mee.CharacterAnimD1) {

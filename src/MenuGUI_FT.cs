@@ -904,6 +904,11 @@ public class MenuGUI_FT : MonoBehaviour
 				MenuOut();
 				StoreIn();
 			}
+			if (Btn_Set.GetScreenRect().Contains(position)) 
+			{
+				MenuOut();
+				SettingsIn();
+			}
 		}
 		else if (IamIn == "settings")
 		{
