@@ -51,6 +51,8 @@ public static class Scenes
 		menu.AreYouSureNO = Gui ("AreYouSureNO", menu.areYouSureObj);
 		Fill (menu, null, new Dictionary<string, int> { { "Levels", 12 }, { "Trucks", 5 } });
 		Hide (menu.NotEnoughMoney);
+		for (int bus = 1; bus < 5; bus++)
+			menu.Trucks [bus].SetActive (false);
 	}
 
 	static void LoadingScene ()
@@ -148,6 +150,9 @@ public static class Scenes
 		Hide (complete.RateMeBoard);
 		Hide (complete.Btn_Ok);
 		Hide (complete.Btn_Close);
+		Hide (complete.Star1);
+		Hide (complete.Star2);
+		Hide (complete.Star3);
 	}
 
 	static GameObject Obj (string name, GameObject parent = null, Vector3 at = default(Vector3))

@@ -24,6 +24,7 @@ public abstract class GameTest : IDisposable
 		Console.SetOut (Out);
 		Player.Reset ();
 		PlayerPrefs.DeleteAll ();
+		MobileNativeDialog.Answer (MNDialogResult.NO);
 		GoogleIAB.Asked.Clear ();
 		Levelcomplete.level_complete_val = 0;
 		Levelcomplete.RateMeCount = 0;
