@@ -92,6 +92,9 @@ public static class Scenes
 		Fill (follow);
 		Obj ("Sound_LevalFail");
 
+		// The pause screen starts before the bus hides it, so its sound icon follows the volume.
+		GameObject pause = Obj ("PauseScreen");
+		Fill (pause.AddComponent<GUI_Pause> (), pause, new Dictionary<string, int> { { "Facts", 15 } });
 		GameObject bus = Obj ("Bus");
 		bus.AddComponent<Rigidbody> ();
 		Obj ("CubeCamara", bus, new Vector3 (0, 3, -8));
@@ -112,8 +115,6 @@ public static class Scenes
 		Gui ("replay", fail);
 		Gui ("homebtn", fail);
 		Gui ("mgamesbtn", fail);
-		GameObject pause = Obj ("PauseScreen");
-		Fill (pause.AddComponent<GUI_Pause> (), pause, new Dictionary<string, int> { { "Facts", 15 } });
 		Gui ("HelpText");
 		Gui ("HelpOkBtn");
 		Obj ("ButtonSound");
