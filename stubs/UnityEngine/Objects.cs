@@ -243,8 +243,8 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		internal bool awoken;
-		internal bool started;
+		internal bool hasAwoken;
+		internal bool hasStarted;
 		internal readonly List<KeyValuePair<string, float>> invokes = new List<KeyValuePair<string, float>> ();
 		internal readonly List<Routine> routines = new List<Routine> ();
 
