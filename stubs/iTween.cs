@@ -129,8 +129,8 @@ public class iTween : MonoBehaviour
 				float a = element.Value + (alpha - element.Value) * k;
 				if (element.Key is GUITexture g)
 					g.color = new Color (g.color.r, g.color.g, g.color.b, a);
-				else
-					((GUIText)element.Key).color = new Color (((GUIText)element.Key).color.r, ((GUIText)element.Key).color.g, ((GUIText)element.Key).color.b, a);
+				else if (element.Key is GUIText text)
+					text.color = new Color (text.color.r, text.color.g, text.color.b, a);
 			}
 			return;
 		}

@@ -95,10 +95,7 @@ namespace UnityEngine
 			get { return !destroyed && activeSelfValue && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
 
-		public bool active {
-			get { return activeInHierarchy; }
-			set { SetActive (value); }
-		}
+		public bool active { get { return activeInHierarchy; } }
 
 		public void SetActive (bool value)
 		{

@@ -60,13 +60,6 @@ namespace UnityEngine
 
 		public static Touch[] touches { get { return pointers.ToArray (); } }
 
-		public static int touchCount { get { return pointers.Count; } }
-
-		public static Touch GetTouch (int index)
-		{
-			return pointers [index];
-		}
-
 		public static Vector3 mousePosition { get { return pointers.Count > 0 ? pointers [0].position : Vector2.zero; } }
 
 		public static bool GetMouseButtonDown (int button)
