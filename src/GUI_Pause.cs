@@ -96,13 +96,13 @@ public class GUI_Pause : MonoBehaviour
 		if(Btn_Sound.GetScreenRect().Contains(position)) 
 		{
 		   	print("Sound Button Pressed");
-		   	Invoke("Btn_SoundFun",0.5f);
 		   	Btn_SoundFun();
 		   	GameObject.Find("ButtonSound").gameObject.audio.Play();
 		}
 
 		if(Btn_Mg.GetScreenRect().Contains(position)) 
 		{
+			GameConfigs2015.moreGames();
 			GameObject.Find("ButtonSound").gameObject.audio.Play();
 		}
 		

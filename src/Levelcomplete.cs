@@ -62,10 +62,11 @@ public class Levelcomplete : MonoBehaviour
         levelcomplete = true;
         nextlevel = JControlledCar.CurrentLevelNew;
         // Unlocks the level after the one just finished: finishing level 4 gives 5. This write
-        // only raises the stored value, so replaying an early level keeps later unlocks.
+        // only raises the stored value, so replaying an early level keeps later unlocks. A free
+        // ride unlocks nothing.
         unlocklevel = nextlevel;
         unlocklevel++;
-        if (unlocklevel > PlayerPrefs.GetInt(gameEnum.LevelsUnlocked))
+        if (!MenuGUI_FT.freeModeActivated && unlocklevel > PlayerPrefs.GetInt(gameEnum.LevelsUnlocked))
         {
             PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, unlocklevel);
         }
@@ -82,8 +83,9 @@ public class Levelcomplete : MonoBehaviour
         yourTime.fontSize = Screen.height / 25;
         totalMoneyGUI.fontSize = Screen.height / 25;
         // Advances the static level counters to the next level. Code above this call sees the
-        // level just finished; code after it sees the next one.
-        setPrefs();
+        // level just finished; code after it sees the next one. A free ride leaves them.
+        if (!MenuGUI_FT.freeModeActivated)
+            setPrefs();
 
      
 
@@ -435,12 +437,15 @@ public class Levelcomplete : MonoBehaviour
     }
     void facebookMess_BTN()
     {
+       GameConfigs2015.shareNew();
     }
 	void Twitter_BTN()
 	{
+		GameConfigs2015.shareNew();
 	}
 	void Whatsapp_BTN()
 	{
+		GameConfigs2015.shareNew();
 	}
     /// <summary>
     /// The flag is static, so it is still 1 when the menu scene starts. Home leaves the 0 that
@@ -460,10 +465,16 @@ public class Levelcomplete : MonoBehaviour
     /// setPrefs advanced both counters on entry for themes 1 to 4, and stepping them back points
     /// the reload at the level just finished. The scene name is built as LEVEL{theme}_{level}:
     /// theme 2, level 3 gives "LEVEL2_3". It is loaded through the Loading scene. A theme outside 1
-    /// to 5 loads nothing.
+    /// to 5 loads nothing. A free ride reloads its own level.
     /// </summary>
     void resetBtn()
     {
+        if (MenuGUI_FT.freeModeActivated)
+        {
+            Loading.levelName = JControlledCar.myLevelname;
+            Application.LoadLevel("Loading");
+            return;
+        }
         JControlledCar.CurrentThemeLevel--;
         JControlledCar.CurrentLevelNew--;
         if (JControlledCar.CurrentTheme == 1)

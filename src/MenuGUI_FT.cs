@@ -875,7 +875,7 @@ public class MenuGUI_FT : MonoBehaviour
 			{
 				Debug.Log("Removeads button pressed");
 				// The sku list is used by position: index 0 here, 1 for all routes, 2 for all
-				// buses. It must keep that order and hold at least three entries.
+				// buses, 3 for everything. It must keep that order and hold at least four entries.
 				GoogleIAB.purchaseProduct(OBMENOInApps.Instance.allSkus[0]);
 			}
 			if (Btn_rateus.GetScreenRect().Contains(position)) 
@@ -964,6 +964,18 @@ public class MenuGUI_FT : MonoBehaviour
 				print("Btn_Home_Store Released");
 				MenuIn();
 				StoreOut();
+			}
+			if (Btn_Buy_NoAds.GetScreenRect().Contains(position)) 
+			{
+				GoogleIAB.purchaseProduct (OBMENOInApps.Instance.allSkus[0]);
+			}
+			if (Btn_Buy_UnLckAlVec.GetScreenRect().Contains(position)) 
+			{
+				GoogleIAB.purchaseProduct (OBMENOInApps.Instance.allSkus[2]);
+			}
+			if (Btn_Buy_UnLckAll.GetScreenRect().Contains(position)) 
+			{
+				GoogleIAB.purchaseProduct (OBMENOInApps.Instance.allSkus[3]);
 			}
 		}
 		else if (IamIn == "selectMode")
@@ -1556,9 +1568,10 @@ public class MenuGUI_FT : MonoBehaviour
 			if (Btn_Home_Ts.GetScreenRect().Contains(position)) 
 			{
 				// Resets the level page and theme index, so theme selection reopens on theme 1,
-				// the group SelectThemeIn shows.
+				// the group SelectThemeIn shows, and leaves free mode for the career themes.
 				LevelsPlace = 0;
 				indexTheme = 1;
+				freeModeActivated = false;
 				print("Btn_Home_Ts Released");
 				TruckSelOut();
 				SelectThemeIn();

@@ -145,7 +145,7 @@ public class LevelCompleteTests : GameTest
 	}
 
 	[Fact]
-	public void NextIsHiddenAtThemeLevelFiveAndInFreeMode ()
+	public void NextIsHiddenAtThemeLevelFiveAndInFreeModeWhereAFinishUnlocksNothingAndReplayReloadsTheRide ()
 	{
 		PlayerPrefs.SetInt (gameEnum.LevelsUnlockedTh_1, 5);
 		PlayLevel (1, 5);
@@ -153,7 +153,14 @@ public class LevelCompleteTests : GameTest
 
 		Menu ();
 		Run ("tap Btn_Play", "wait 2.5", "tap selectMode_FreeBtn", "wait 2.5", "tap TruckPlayBtn", "wait 1.5");
+		string ride = Player.Scene;
 		Assert.False (Finish ().Btn_Next.gameObject.activeSelf);
+		Assert.Equal (6, PlayerPrefs.GetInt (gameEnum.LevelsUnlocked));
+		Assert.Equal (6, PlayerPrefs.GetInt (gameEnum.LevelsUnlockedTh_1));
+
+		Run ("wait 2.5");
+		Replay ();
+		Assert.Equal (ride, Player.Scene);
 	}
 
 	[Fact]
@@ -162,8 +169,8 @@ public class LevelCompleteTests : GameTest
 		PlayerPrefs.SetInt (gameEnum.LevelsUnlockedTh_1, 2);
 		PlayLevel (1, 2);
 		Finish ();
-		Run ("wait 2.5", "tap Btn_Facebook", "wait 1.1");
-		Assert.Contains ("[share]", Out.ToString ());
+		Run ("wait 2.5", "tap Btn_Facebook", "tap Btn_FacebookMess", "tap Btn_Twitter", "tap Btn_Whatsapp", "wait 1.1");
+		Assert.Equal (4, Out.ToString ().Split ("[share]").Length - 1);
 
 		Run ("tap Btn_Replay", "wait 1.1");
 		Assert.Equal ("Loading", Player.Scene);

@@ -359,7 +359,7 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void PauseSoundTogglesReplayReloadsAndHomeLeaves ()
+	public void PauseSoundTogglesAndHoldsMoreGamesOpensReplayReloadsAndHomeLeaves ()
 	{
 		PlayerPrefs.SetInt (gameEnum.LevelsUnlockedTh_1, 2);
 		PlayLevel (1, 2);
@@ -369,9 +369,14 @@ public class LevelTests : GameTest
 		GUI_Pause pause = Script<GUI_Pause> ();
 		Assert.Same (pause.Sound_OffTex, pause.Btn_Sound.texture);
 		Assert.False (MenuGUI_FT.Sound);
-		Run ("tap Btn_Sound");
+		Run ("tap Btn_Close", "wait 1");
+		Assert.Equal (0, AudioListener.volume);
+		Assert.False (MenuGUI_FT.Sound);
+		Run ("tap pause", "wait 0.6", "tap Btn_Sound");
 		Assert.Same (pause.Sound_OnTex, pause.Btn_Sound.texture);
 		Assert.Equal (1, AudioListener.volume);
+		Run ("tap Btn_Mg");
+		Assert.Contains ("OpenURL https://play.google.com/store/apps/developer?id=example", Out.ToString ());
 
 		Run ("tap Btn_Reply");
 		Assert.Equal ("LEVEL1_2", Player.Scene);

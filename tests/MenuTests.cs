@@ -95,7 +95,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void FreeModePicksAFreeLevelAsLevel100 ()
+	public void FreeModePicksAFreeLevelAsLevel100AndHomeFromTheBusesLeavesIt ()
 	{
 		MenuGUI_FT menu = Menu ();
 
@@ -105,6 +105,10 @@ public class MenuTests : GameTest
 		Assert.True (MenuGUI_FT.freeModeActivated);
 		Assert.Equal (100, JControlledCar.CurrentLevelNew);
 		Assert.Matches ("^LEVELFree_[1-4]$", JControlledCar.myLevelname);
+
+		Run ("tap Btn_Home_Ts", "wait 3");
+		Assert.Equal ("selectTheme", menu.IamIn);
+		Assert.False (MenuGUI_FT.freeModeActivated);
 	}
 
 	[Fact]
@@ -215,11 +219,12 @@ public class MenuTests : GameTest
 	public void UnpaidPurchasesAreAskedForAndUnlockNothing ()
 	{
 		MenuGUI_FT menu = Menu ();
-		Run ("tap Btn_removeads");
+		Run ("tap Btn_removeads", "tap Btn_Store", "wait 3", "tap Btn_Buy_NoAds", "tap Btn_Buy_UnLckAlVec", "tap Btn_Buy_UnLckAll");
 		ToBuses ();
 		Run ("tap unlockAllBuses", "tap Btn_Home_Ts", "wait 3", "tap unlockAllRoutes");
 
-		Assert.Equal (new[] { "remove_ads", "unlock_all_buses", "unlock_all_routes" }, GoogleIAB.Asked.ToArray ());
+		Assert.Equal (new[] { "remove_ads", "remove_ads", "unlock_all_buses", "unlock_everything", "unlock_all_buses", "unlock_all_routes" },
+			GoogleIAB.Asked.ToArray ());
 		Assert.NotEqual ("true", PlayerPrefs.GetString (gameConfigs.NoAdsDone));
 		Assert.Equal ("false", PlayerPrefs.GetString (gameEnum.Truck2UnLocked));
 		Assert.Equal (1, PlayerPrefs.GetInt (gameEnum.LevelsUnlockedTh_1));
