@@ -81,7 +81,7 @@ public static class Host
 			Player.Frame ();
 			break;
 		case "show":
-			Console.WriteLine (Describe (w [1]));
+			Console.WriteLine (Describe (string.Join (" ", w, 1, w.Length - 1)));
 			break;
 		case "prefs":
 			foreach (KeyValuePair<string, object> kv in PlayerPrefs.All)
@@ -137,17 +137,25 @@ public static class Host
 		throw new ArgumentException ("no active object tagged " + tag);
 	}
 
+	static string Format (float number)
+	{
+		return number.ToString ("0.##", CultureInfo.InvariantCulture);
+	}
+
 	static string Describe (string name)
 	{
 		GameObject go = Named (name);
 		string text = name + ": active " + go.activeInHierarchy;
 		if (go.guiTexture != null)
-			text += ", rect " + go.guiTexture.GetScreenRect () + ", alpha " + go.guiTexture.color.a.ToString ("0.##", CultureInfo.InvariantCulture)
+			text += ", rect " + go.guiTexture.GetScreenRect () + ", alpha " + Format (go.guiTexture.color.a)
 				+ ", texture " + (go.guiTexture.texture == null ? "none" : go.guiTexture.texture.name);
 		if (go.GetComponent<GUIText> () != null)
 			text += ", text \"" + go.GetComponent<GUIText> ().text + "\"";
 		if (go.audio != null)
 			text += ", playing " + go.audio.isPlaying;
+		WheelCollider wheel = go.GetComponent<WheelCollider> ();
+		if (wheel != null)
+			text += ", motorTorque " + Format (wheel.motorTorque) + ", brakeTorque " + Format (wheel.brakeTorque) + ", steerAngle " + Format (wheel.steerAngle);
 		return text + ", position " + go.transform.position;
 	}
 }

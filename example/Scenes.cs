@@ -115,8 +115,12 @@ public static class Scenes
 		Gui ("replay", fail);
 		Gui ("homebtn", fail);
 		Gui ("mgamesbtn", fail);
-		Gui ("HelpText");
-		Gui ("HelpOkBtn");
+		// Only level 1 opens behind its help. HelpOkBtn stays a root object: the level-1 tap
+		// handler looks it up after HelpText is hidden.
+		if (Player.Scene == "LEVEL1_1") {
+			Gui ("HelpText");
+			Gui ("HelpOkBtn");
+		}
 		Obj ("ButtonSound");
 		Obj ("StationSound");
 
