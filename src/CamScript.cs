@@ -36,20 +36,20 @@ public class CamScript : MonoBehaviour
 		
 		if (CamCount == 1) {
 			Target.transform.localPosition = Vector3.Lerp (Target.transform.localPosition,CamAtPos1.transform.localPosition,Time.deltaTime*2f);
-			Target.transform.localEulerAngles = Vector3.Lerp(Target.transform.localEulerAngles,CamAtPos1.transform.localEulerAngles,Time.deltaTime*2f);
+			Target.transform.localRotation = Quaternion.Lerp(Target.transform.localRotation,CamAtPos1.transform.localRotation,Time.deltaTime*2f);
 			 
 		
 	} else if (CamCount == 2) {
 			Target.transform.localPosition = Vector3.Lerp (Target.transform.localPosition,CamAtPos2.transform.localPosition,Time.deltaTime*2f);
-			Target.transform.localEulerAngles = Vector3.Lerp(Target.transform.localEulerAngles,CamAtPos2.transform.localEulerAngles,Time.deltaTime*2f);
+			Target.transform.localRotation = Quaternion.Lerp(Target.transform.localRotation,CamAtPos2.transform.localRotation,Time.deltaTime*2f);
 
 	} else if (CamCount == 3) {
 			Target.transform.localPosition = Vector3.Lerp (Target.transform.localPosition,CamAtPos3.transform.localPosition,Time.deltaTime*2f);
-			Target.transform.localEulerAngles = Vector3.Lerp(Target.transform.localEulerAngles,CamAtPos3.transform.localEulerAngles,Time.deltaTime*2f);
+			Target.transform.localRotation = Quaternion.Lerp(Target.transform.localRotation,CamAtPos3.transform.localRotation,Time.deltaTime*2f);
 		
 	} else if (CamCount == 4) {
 			Target.transform.localPosition = Vector3.Lerp (Target.transform.localPosition,CamAtPos4.transform.localPosition,Time.deltaTime*2f);
-			Target.transform.localEulerAngles = Vector3.Lerp(Target.transform.localEulerAngles,CamAtPos4.transform.localEulerAngles,Time.deltaTime*2f);
+			Target.transform.localRotation = Quaternion.Lerp(Target.transform.localRotation,CamAtPos4.transform.localRotation,Time.deltaTime*2f);
 		
 		
 	}

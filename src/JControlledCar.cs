@@ -660,12 +660,13 @@ public class JControlledCar : JCar
 		GameCam.audio.Stop ();
 		
 		stopTrainSound ();
+		SoundController.myScript.Sound_LF.audio.Play ();
 		Invoke ("Ad_LevelFail", 0.8f);
 
 	}
 
 	/// <summary>
-	/// Stops every driving and ambience loop, then plays the failure sound.
+	/// Stops every driving and ambience loop.
 	/// </summary>
 	void stopTrainSound ()
 	{
@@ -673,7 +674,6 @@ public class JControlledCar : JCar
     	SoundController.myScript.Sound_BusIdle.audio.Stop ();
     	SoundController.myScript.Sound_PlayArea.audio.Stop ();
     	SoundController.myScript.Sound_PlayAreaAmb.audio.Stop ();
-    	SoundController.myScript.Sound_LF.audio.Play ();
 	}
 
 	void Ad_LevelFail ()

@@ -195,6 +195,10 @@ public class LevelTests : GameTest
 		AssertNear (new Vector3 (0, 2, 0), Find ("CamScript").transform.localPosition);
 		Run ("tap Btn_Cam", "tap Btn_Cam", "tap Btn_Cam", "wait 4");
 		AssertNear (Vector3.zero, Find ("CamScript").transform.localPosition);
+		Find ("CamScript").transform.localEulerAngles = new Vector3 (0, 350, 0);
+		Find ("CamAtPos1").transform.localEulerAngles = new Vector3 (0, 10, 0);
+		Run ("wait 0.25");
+		Assert.InRange (Mathf.DeltaAngle (0, Find ("CamScript").transform.localEulerAngles.y), -10f, 10f);
 
 		Run ("down SteeringWheel 0 30", "move SteeringWheel 30 -30", "wait 0.1");
 		Assert.Equal (-1.8f, Find ("moveMeNow").transform.localPosition.x, 2);
@@ -330,6 +334,7 @@ public class LevelTests : GameTest
 
 		Run ("trigger ObstacleTrig");
 		Assert.True (Find ("levelfailpage").activeSelf);
+		Assert.True (Find ("Sound_LF").audio.isPlaying);
 
 		Run ("tap replay");
 		Assert.Equal ("Menu_TrainSim", Player.Scene);
@@ -403,6 +408,7 @@ public class LevelTests : GameTest
 		Assert.Equal (4, JControlledCar.camview);
 		Assert.Equal (250, Camera.main.farClipPlane);
 		Assert.True (Find ("StationSound").audio.isPlaying);
+		Assert.False (Find ("Sound_LF").audio.isPlaying);
 		Assert.False (Find ("Main Camera").audio.isPlaying);
 		Run ("wait 2");
 		Assert.Equal ("LEVEL1_2", Player.Scene);
