@@ -1590,9 +1590,10 @@ public class MenuGUI_FT : MonoBehaviour
 			{
 				print("Btn_Next_Ts Released");
 				// TruckCount stays within 1 to 5. The preview and play button refresh only when it
-				// actually moves.
+				// actually moves, and a confirmation for the bus left behind closes.
 				if(TruckCount < 5)
 				{
+					areYouSureObj.gameObject.SetActive(false);
 					TruckCount ++;
 					TruckSMove();
 					print("TruckCount : " +  TruckCount);
@@ -1604,6 +1605,7 @@ public class MenuGUI_FT : MonoBehaviour
 				print("Btn_Back_Ts Released");
 				if(TruckCount > 1)
 				{
+					areYouSureObj.gameObject.SetActive(false);
 					TruckCount --;
 					TruckSMove();
 					print("TruckCount : " +  TruckCount);
@@ -2060,7 +2062,8 @@ public class MenuGUI_FT : MonoBehaviour
 		{
 			unlockAllRoutes.gameObject.SetActive(false);
 		}
-		// Theme 1 is always the group shown on entry, whatever indexTheme holds.
+		// Theme 1 is always the group shown on entry, and indexTheme follows it.
+		indexTheme = 1;
 		Theme1Group.gameObject.SetActive(true);
 		Theme2Group.gameObject.SetActive(false);
 		Theme3Group.gameObject.SetActive(false);

@@ -85,6 +85,8 @@ public class MenuTests : GameTest
 		Assert.False (menu.Theme3Group.activeSelf);
 		Run ("tap Theme1_Level1", "wait 2.5");
 		Assert.Equal ("selectTheme", menu.IamIn);
+		Run ("tap selectTheme_Back", "wait 2.5", "tap selectMode_CareerBtn", "wait 3", "tap selectTheme_Next");
+		Assert.True (menu.Theme2Group.activeSelf);
 
 		for (int i = 0; i < 4; i++)
 			Run ("tap selectTheme_Prev");
@@ -162,6 +164,12 @@ public class MenuTests : GameTest
 		Run ("tap AreYouSureNO");
 		Assert.False (menu.areYouSureObj.activeSelf);
 		Assert.Equal (16000, PlayerPrefs.GetInt (gameEnum.myTotalDollars));
+
+		Run ("tap TruckPlayBtn", "wait 0.5", "tap Btn_Next_Ts");
+		Assert.False (menu.areYouSureObj.activeSelf);
+		Run ("tap AreYouSureYES", "tap Btn_Back_Ts");
+		Assert.Equal (16000, PlayerPrefs.GetInt (gameEnum.myTotalDollars));
+		Assert.Equal ("false", PlayerPrefs.GetString (gameEnum.Truck4UnLocked));
 
 		Run ("tap TruckPlayBtn", "wait 0.5", "tap AreYouSureYES");
 		Assert.Equal (1000, PlayerPrefs.GetInt (gameEnum.myTotalDollars));
