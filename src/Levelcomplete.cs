@@ -26,6 +26,7 @@ public class Levelcomplete : MonoBehaviour
     public static int maxunlocked;
     private bool rateUsclicked;
     private bool mgamesclicked;
+    private bool resultsShown;
 
     /// <summary>
     /// Static, so the count carries across scene loads within one run of the game. It is not saved,
@@ -152,8 +153,9 @@ public class Levelcomplete : MonoBehaviour
                 PlayerPrefs.SetInt(gameEnum.LevelsUnlockedTh_3, JControlledCar.CurrentThemeLevel);
             }
             // Theme 3 also schedules the rating panel 1.2 s later. This happens on every finish in
-            // that theme, whatever RateMeShow holds, and on top of the counter in Start.
-            Invoke("showRateMe",1.2f);
+            // that theme until Ok stores RateMeShow, on top of the counter in Start.
+            if (PlayerPrefs.GetInt("RateMeShow") == 0)
+                Invoke("showRateMe",1.2f);
         }
         else if (JControlledCar.CurrentTheme == 4) {
             JControlledCar.CurrentThemeLevel++;
@@ -213,6 +215,7 @@ public class Levelcomplete : MonoBehaviour
     // Level complete merthodsssss
     void LvlCmplt_Tween()
     {
+        resultsShown = true;
         // The time and money texts, hidden in Start, appear 1 s in as the board settles. The ad
         // action runs at 1.6 s, after the last button has begun scaling in at 1.5 s.
         Invoke("showTime", 1f);
@@ -320,7 +323,7 @@ public class Levelcomplete : MonoBehaviour
             Sound_Btn.audio.Play();
 
         }
-        if (Btn_Next.GetScreenRect().Contains(position))
+        if (Btn_Next.GetScreenRect().Contains(position) && Btn_Next.gameObject.activeSelf)
         {
 			clickAnim(Btn_Next,-0.02f,-0.02f);
             Sound_Btn.audio.Play();
@@ -383,7 +386,7 @@ public class Levelcomplete : MonoBehaviour
             Invoke("resetBtn", 1f);
         }
 
-        if (Btn_Next.GetScreenRect().Contains(position))
+        if (Btn_Next.GetScreenRect().Contains(position) && Btn_Next.gameObject.activeSelf)
         {
             Invoke("nextLevel", 1f);
         }
@@ -391,8 +394,8 @@ public class Levelcomplete : MonoBehaviour
         {
             GameConfigs2015.moreGames();
         }
-        // Ok and Close both bring in the results panel after hiding the prompt, because Start held
-        // the panel back on this finish.
+        // Ok and Close both hide the prompt, and bring in the results panel if Start held it back
+        // on this finish.
         if (Btn_Ok.GetScreenRect().Contains(position))
         {
             print("RAte Me ok");
@@ -401,14 +404,16 @@ public class Levelcomplete : MonoBehaviour
             Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.drivinggame&hl=en");
             PlayerPrefs.SetInt("RateMeShow", 1);
             HideRateMe();
-            LvlCmplt_Tween();
+            if (!resultsShown)
+                LvlCmplt_Tween();
 
         }
         if (Btn_Close.GetScreenRect().Contains(position))
         {
             print("Rate Me Close");
             HideRateMe();
-            LvlCmplt_Tween();
+            if (!resultsShown)
+                LvlCmplt_Tween();
 
         }
         if (Btn_Facebook.GetScreenRect().Contains(position))
@@ -462,7 +467,7 @@ public class Levelcomplete : MonoBehaviour
         Application.LoadLevel("Menu_TrainSim");
     }
     /// <summary>
-    /// setPrefs advanced both counters on entry for themes 1 to 4, and stepping them back points
+    /// setPrefs advanced both counters on entry for themes 1 to 4, and stepping only those back points
     /// the reload at the level just finished. The scene name is built as LEVEL{theme}_{level}:
     /// theme 2, level 3 gives "LEVEL2_3". It is loaded through the Loading scene. A theme outside 1
     /// to 5 loads nothing. A free ride reloads its own level.
@@ -475,8 +480,11 @@ public class Levelcomplete : MonoBehaviour
             Application.LoadLevel("Loading");
             return;
         }
-        JControlledCar.CurrentThemeLevel--;
-        JControlledCar.CurrentLevelNew--;
+        if (JControlledCar.CurrentTheme >= 1 && JControlledCar.CurrentTheme <= 4)
+        {
+            JControlledCar.CurrentThemeLevel--;
+            JControlledCar.CurrentLevelNew--;
+        }
         if (JControlledCar.CurrentTheme == 1)
         {
             Loading.levelName = "LEVEL1_" +JControlledCar.CurrentThemeLevel;

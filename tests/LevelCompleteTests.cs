@@ -130,18 +130,34 @@ public class LevelCompleteTests : GameTest
 	}
 
 	[Fact]
-	public void CloseAlsoBringsTheResultsInAndThemeThreeAlwaysPrompts ()
+	public void CloseAlsoBringsTheResultsInAndThemeThreePromptsUntilRated ()
 	{
-		PlayerPrefs.SetInt ("RateMeShow", 1);
 		PlayLevel (3, 1);
 
 		Levelcomplete complete = Finish ();
 		Run ("wait 2.5");
 		Assert.Equal (0.5f, complete.RateMeBoard.color.a, 2);
-		Run ("wait 3", "tap Btn_Close", "wait 1");
+		Assert.True (complete.yourTime.gameObject.activeSelf);
+		Run ("wait 3", "tap Btn_Close", "wait 2");
 		Assert.Equal (0f, complete.RateMeBoard.color.a, 2);
-		Assert.Equal (1, PlayerPrefs.GetInt ("RateMeShow"));
+		Assert.Equal (1, Out.ToString ().Split ("[ad] LEVELCOMPLETE_page").Length - 1);
 		Assert.Equal (2, PlayerPrefs.GetInt (gameEnum.LevelsUnlockedTh_3));
+
+		Replay ();
+		Finish ();
+		Replay ();
+		complete = Finish ();
+		Run ("wait 5.5");
+		Assert.False (complete.yourTime.gameObject.activeSelf);
+		Run ("tap Btn_Close", "wait 2");
+		Assert.True (complete.yourTime.gameObject.activeSelf);
+		Assert.Equal (0, PlayerPrefs.GetInt ("RateMeShow"));
+
+		PlayerPrefs.SetInt ("RateMeShow", 1);
+		Replay ();
+		complete = Finish ();
+		Run ("wait 2.5");
+		Assert.Equal (0f, complete.RateMeBoard.color.a, 2);
 	}
 
 	[Fact]
