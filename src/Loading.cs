@@ -41,11 +41,12 @@ public class Loading : MonoBehaviour {
 		{
 			min++;
 		}
-		// This holds every frame once streaming completes, so each such frame starts another
-		// one-second wait before loading.
+		// Once streaming completes, this starts the one-second wait before loading, then stops
+		// these updates so that the wait starts only once.
 		if(Application.GetStreamProgressForLevel(Loading.levelName) == 1)
 		{
 			StartCoroutine(wait());
+			enabled = false;
 		}
 	}
 	
