@@ -238,14 +238,14 @@ public class JControlledCar : JCar
 
 		// While reverse is held, acceleration is forced on, so holding reverse alone moves the bus
 		// backwards.
-		if (!(multitouch.Is_Reverse)) {
+		if (!multitouch.Is_Reverse) {
 				isaccelarate = multitouch.accelG;
 		} else {
 				isaccelarate = multitouch.Is_Reverse;
 		}
 		isbrake = multitouch.deAccelG;
 		steeringangle = steerworking.wheelAngle;
-		isreverse = (multitouch.Is_Reverse);
+		isreverse = multitouch.Is_Reverse;
 	
 		// The shared countdown is stored negated from newsmoothfollow's rounded remaining seconds.
 		timeseconds = -newsmoothfollow.roundedRestSeconds;
@@ -272,17 +272,17 @@ public class JControlledCar : JCar
 		
 				rigidbody.drag = 5;
 			
-				float targetBrake = finalPower / 1;
+				float targetBrake = finalPower;
 				
 				finalPower -= targetBrake;
 		}
 		
 		// The steering angle is clamped to ±130 and divided by 150, so steer never exceeds ±0.867.
 		// For example, an angle of 65 gives -0.433. The sign is inverted.
-		finalSteer = -((Mathf.Clamp (steeringangle, -130.0f, 130.0f) / 150));
+		finalSteer = -(Mathf.Clamp (steeringangle, -130.0f, 130.0f) / 150);
 		// The camera script reads this shared value to lean with the steering.
 		moveCamPos = finalSteer;
-		if (!((checkForActive == null)) && checkForActive.active) {
+		if (checkForActive != null && checkForActive.active) {
 				
 		}
 		// Automatic gearbox, checked in priority order. Forward drive gives negative power, so
@@ -341,15 +341,15 @@ public class JControlledCar : JCar
 				} 
 		}
     }
-	private void OnTriggerEnter (Collider cold)
+	private void OnTriggerEnter (Collider other)
 	{
 
-		if (cold.gameObject.name == "ObstacleTrig") {
+		if (other.gameObject.name == "ObstacleTrig") {
 				LevelFail ();
 		}
 		// Reaching the destination completes the level after a 2.2 s delay. In the meantime the
 		// camera switches to view 4 and the driving sounds are replaced by the station sound.
-		if (cold.gameObject.name == "Destination") {
+		if (other.gameObject.name == "Destination") {
 				Invoke ("CallLevelComplete", 2.2f);
 				Camera.main.farClipPlane = 250;
 				camview = 4;
@@ -359,63 +359,63 @@ public class JControlledCar : JCar
 				GameObject.Find ("StationSound").gameObject.audio.Play();				
 		}
 		// Entering the armed stop trigger (the only active one) shows ParkNow.
-		if (cold.gameObject == newsmoothfollow.myScript.BusStopTriggers1 || cold.gameObject == newsmoothfollow.myScript.BusStopTriggers2 || cold.gameObject == newsmoothfollow.myScript.BusStopTriggers3 || cold.gameObject == newsmoothfollow.myScript.BusStopTriggers4) {
+		if (other.gameObject == newsmoothfollow.myScript.BusStopTriggers1 || other.gameObject == newsmoothfollow.myScript.BusStopTriggers2 || other.gameObject == newsmoothfollow.myScript.BusStopTriggers3 || other.gameObject == newsmoothfollow.myScript.BusStopTriggers4) {
 				ParkNow.gameObject.SetActive (true);
 		}
 	
 		
 		// Each pair of triggers hides or shows one scenery pack. The activeInHierarchy check makes
 		// a repeated entry into the same trigger do nothing.
-		if (cold.gameObject.name == "Pack1False" && newsmoothfollow.myScript.pack1.activeInHierarchy) {
+		if (other.gameObject.name == "Pack1False" && newsmoothfollow.myScript.pack1.activeInHierarchy) {
 				print ("pack1 made false...............");
 				newsmoothfollow.myScript.pack1.gameObject.SetActive (false);
 		}
-		if (cold.gameObject.name == "Pack1True" && !(newsmoothfollow.myScript.pack1.activeInHierarchy)) {
+		if (other.gameObject.name == "Pack1True" && !(newsmoothfollow.myScript.pack1.activeInHierarchy)) {
 				print ("pack1 made true...............");
 				newsmoothfollow.myScript.pack1.gameObject.SetActive (true);
 		}
 		
-		if (cold.gameObject.name == "Pack2False" && newsmoothfollow.myScript.pack2.activeInHierarchy) {
+		if (other.gameObject.name == "Pack2False" && newsmoothfollow.myScript.pack2.activeInHierarchy) {
 				print ("pack2 made false...............");
 				newsmoothfollow.myScript.pack2.gameObject.SetActive (false);
 		}
-		if (cold.gameObject.name == "Pack2True" && !(newsmoothfollow.myScript.pack2.activeInHierarchy)) {
+		if (other.gameObject.name == "Pack2True" && !(newsmoothfollow.myScript.pack2.activeInHierarchy)) {
 				print ("pack2 made true...............");
 				newsmoothfollow.myScript.pack2.gameObject.SetActive (true);
 		}
 		
-		if (cold.gameObject.name == "Pack3False" && newsmoothfollow.myScript.pack3.activeInHierarchy) {
+		if (other.gameObject.name == "Pack3False" && newsmoothfollow.myScript.pack3.activeInHierarchy) {
 				print ("pack3 made false...............");
 				newsmoothfollow.myScript.pack3.gameObject.SetActive (false);
 		}
-		if (cold.gameObject.name == "Pack3True" && !(newsmoothfollow.myScript.pack3.activeInHierarchy)) {
+		if (other.gameObject.name == "Pack3True" && !(newsmoothfollow.myScript.pack3.activeInHierarchy)) {
 				print ("pack3 made true...............");
 				newsmoothfollow.myScript.pack3.gameObject.SetActive (true);
 		}
 		
-		if (cold.gameObject.name == "Pack4False" && newsmoothfollow.myScript.pack4.activeInHierarchy) {
+		if (other.gameObject.name == "Pack4False" && newsmoothfollow.myScript.pack4.activeInHierarchy) {
 				print ("pack4 made false...............");
 				newsmoothfollow.myScript.pack4.gameObject.SetActive (false);
 		}
-		if (cold.gameObject.name == "Pack4True" && !(newsmoothfollow.myScript.pack4.activeInHierarchy)) {
+		if (other.gameObject.name == "Pack4True" && !(newsmoothfollow.myScript.pack4.activeInHierarchy)) {
 				print ("pack4 made true...............");
 				newsmoothfollow.myScript.pack4.gameObject.SetActive (true);
 		}
 		
-		if (cold.gameObject.name == "Pack5False" && newsmoothfollow.myScript.pack5.activeInHierarchy) {
+		if (other.gameObject.name == "Pack5False" && newsmoothfollow.myScript.pack5.activeInHierarchy) {
 				print ("pack5 made false...............");
 				newsmoothfollow.myScript.pack5.gameObject.SetActive (false);
 		}
-		if (cold.gameObject.name == "Pack5True" && !(newsmoothfollow.myScript.pack5.activeInHierarchy)) {
+		if (other.gameObject.name == "Pack5True" && !(newsmoothfollow.myScript.pack5.activeInHierarchy)) {
 				print ("pack5 made true...............");
 				newsmoothfollow.myScript.pack5.gameObject.SetActive (true);
 		}
 		
-		if (cold.gameObject.name == "Pack6False" && newsmoothfollow.myScript.pack6.activeInHierarchy) {
+		if (other.gameObject.name == "Pack6False" && newsmoothfollow.myScript.pack6.activeInHierarchy) {
 				print ("pack6 made false...............");
 				newsmoothfollow.myScript.pack6.gameObject.SetActive (false);
 		}
-		if (cold.gameObject.name == "Pack6True" && !(newsmoothfollow.myScript.pack6.activeInHierarchy)) {
+		if (other.gameObject.name == "Pack6True" && !(newsmoothfollow.myScript.pack6.activeInHierarchy)) {
 				print ("pack6 made true...............");
 				newsmoothfollow.myScript.pack6.gameObject.SetActive (true);
 		}
@@ -438,25 +438,25 @@ public class JControlledCar : JCar
 				// its height, and zeroes the roll.
 				iTween.MoveTo (gameObject, iTween.Hash ("x", newsmoothfollow.myScript.busStopBusPosition1.transform.position.x, "z", newsmoothfollow.myScript.busStopBusPosition1.transform.position.z, 
 				                                "time", 0.1f, 
-				                                "delay", (0), 
+				                                "delay", 0, 
 				                                "easetype", iTween.EaseType.linear));	
 				iTween.RotateTo (gameObject, iTween.Hash ("x", newsmoothfollow.myScript.busStopBusPosition1.transform.localEulerAngles.x, 
 				                                  "y", newsmoothfollow.myScript.busStopBusPosition1.transform.localEulerAngles.y, 
-				                                  "z", (0), 
+				                                  "z", 0, 
 				                                  "time", 0.1f, 
-				                                  "delay", (0), 
+				                                  "delay", 0, 
 				                                  "easetype", iTween.EaseType.linear));
 
 		} else if (StopsReached == 2) {	
 				iTween.MoveTo (gameObject, iTween.Hash ("x", newsmoothfollow.myScript.busStopBusPosition2.transform.position.x, "z", newsmoothfollow.myScript.busStopBusPosition2.transform.position.z, 
 				                                "time", 0.1f, 
-				                                "delay", (0), 
+				                                "delay", 0, 
 				                                "easetype", iTween.EaseType.linear,"islocal",true));	
 				iTween.RotateTo (gameObject, iTween.Hash ("x", newsmoothfollow.myScript.busStopBusPosition2.transform.localEulerAngles.x, 
 				                                  "y", newsmoothfollow.myScript.busStopBusPosition2.transform.localEulerAngles.y, 
-				                                  "z", (0), 
+				                                  "z", 0, 
 				                                  "time", 0.1f, 
-				                                  "delay", (0), 
+				                                  "delay", 0, 
 				                                  "easetype", iTween.EaseType.linear,"islocal",true));
 
 
@@ -464,26 +464,26 @@ public class JControlledCar : JCar
 			
 				iTween.MoveTo (gameObject, iTween.Hash ("x", newsmoothfollow.myScript.busStopBusPosition3.transform.position.x, "z", newsmoothfollow.myScript.busStopBusPosition3.transform.position.z, 
 				                                "time", 0.1f, 
-				                                "delay", (0), 
+				                                "delay", 0, 
 				                                "easetype", iTween.EaseType.linear,"islocal",true));	
 				iTween.RotateTo (gameObject, iTween.Hash ("x", newsmoothfollow.myScript.busStopBusPosition3.transform.localEulerAngles.x, 
 				                                  "y", newsmoothfollow.myScript.busStopBusPosition3.transform.localEulerAngles.y, 
-				                                  "z", (0), 
+				                                  "z", 0, 
 				                                  "time", 0.1f, 
-				                                  "delay", (0), 
+				                                  "delay", 0, 
 				                                  "easetype", iTween.EaseType.linear,"islocal",true));
 
 		} else if (StopsReached == 4) {
 			
 				iTween.MoveTo (gameObject, iTween.Hash ("x", newsmoothfollow.myScript.busStopBusPosition4.transform.position.x, "z", newsmoothfollow.myScript.busStopBusPosition4.transform.position.z, 
 				                                "time", 0.1f, 
-				                                "delay", (0), 
+				                                "delay", 0, 
 				                                "easetype", iTween.EaseType.linear,"islocal",true));	
 				iTween.RotateTo (gameObject, iTween.Hash ("x", newsmoothfollow.myScript.busStopBusPosition4.transform.localEulerAngles.x, 
 				                                  "y", newsmoothfollow.myScript.busStopBusPosition4.transform.localEulerAngles.y, 
-				                                  "z", (0), 
+				                                  "z", 0, 
 				                                  "time", 0.1f, 
-				                                  "delay", (0), 
+				                                  "delay", 0, 
 				                                  "easetype", iTween.EaseType.linear,"islocal",true));
 
 
@@ -691,9 +691,9 @@ public class JControlledCar : JCar
 	{
 			iTween.ScaleTo (guiTxt.gameObject, iTween.Hash ("x", XX, "y", YY,
 					"time", 0.08f,
-					"delay", (0),
+					"delay", 0,
 					"easetype", iTween.EaseType.linear));
-			iTween.ScaleTo (guiTxt.gameObject, iTween.Hash ("x", (0), "y", (0), 
+			iTween.ScaleTo (guiTxt.gameObject, iTween.Hash ("x", 0, "y", 0, 
 					"time", 0.8f,
 					"delay", 0.1f,
 					"easetype", iTween.EaseType.easeOutElastic));
