@@ -14,10 +14,6 @@ public class CamScript : MonoBehaviour
 	public GameObject CamAtPos3;
 	public GameObject CamAtPos4;
 
-	public CamScript ()
-	{
-	}
-
 	// Use this for initialization
 	void Start ()
 	{

@@ -8,9 +8,6 @@ public class OBMENOInAppManager : MonoBehaviour
 
 	public static  List<GoogleSkuInfo> storeProducts;
 
-	public OBMENOInAppManager ()
-	{
-	}
 	void  Start ()
 	{
 		if (!string.IsNullOrEmpty (OBMENOInApps.Instance.key)) {

@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class moveMeNow : MonoBehaviour
 {
-	public moveMeNow ()
-	{
-	}
-
 	// Use this for initialization
 	void Start ()
 	{

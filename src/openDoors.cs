@@ -7,9 +7,6 @@ public class openDoors : MonoBehaviour
 	public GameObject frontDoor2;
 	public GameObject backDoor1;
 	public GameObject backDoor2;
-        public openDoors()
-        {
-        }
 
         private void Start()
         {
