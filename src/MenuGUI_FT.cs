@@ -414,7 +414,7 @@ public class MenuGUI_FT : MonoBehaviour
 		
 		if (Input.GetMouseButtonUp (0)) 
 		{
-			MovementControl2(Input.mousePosition);
+			MovementControlUp(Input.mousePosition);
 		}
 		
 		if (Is_CamAt_Menu)
@@ -860,7 +860,7 @@ public class MenuGUI_FT : MonoBehaviour
     /// Release handler: runs the action of the button under the finger, but only among the buttons
     /// of the screen named by IamIn.
     /// </summary>
-    void MovementControl2(Vector2 position) 
+    void MovementControlUp(Vector2 position) 
     {
 		// Most hidden buttons are only shrunk and faded, never deactivated, so their rects still
 		// catch taps. Branching on IamIn is what stops a tap on one screen from firing a button of
@@ -2220,7 +2220,7 @@ public class MenuGUI_FT : MonoBehaviour
         	iTween.FadeTo(Levels[5].gameObject, iTween.Hash("alpha", 0.5, "time", 0.5, "delay", 0.2, "easetype", "easeincubic"));
 			
 			// Page 1 gives Back the neutral 0.5 tint again.
-			Btn_Back_SL.color = new Vector4(0.5f , 0.5f, 0.5f, 0.5f);
+			Btn_Back_SL.color = Released_Color;
 		}		
 
 		if(LevelsPlace == 2)
@@ -2340,7 +2340,7 @@ public class MenuGUI_FT : MonoBehaviour
 			iTween.ScaleTo(Levels[8].gameObject, iTween.Hash("x", 0, "y", 0, "time", 1, "delay", 0.5, "easetype", iTween.EaseType.easeOutElastic));
         	iTween.FadeTo(Levels[8].gameObject, iTween.Hash("alpha", 0.5, "time", 0.5, "delay", 0.2, "easetype", "easeincubic"));
 			
-			Btn_Next_SL.color = new Vector4(0.5f , 0.5f, 0.5f, 0.5f);
+			Btn_Next_SL.color = Released_Color;
 		}
 	}
 	
@@ -2455,7 +2455,7 @@ public class MenuGUI_FT : MonoBehaviour
 			Trucks[3].gameObject.SetActive(false);	
 			Trucks[4].gameObject.SetActive(false);
 			
-			Btn_Back_Ts.guiTexture.color = new Vector4(0.5f , 0.5f, 0.5f, 0.5f);
+			Btn_Back_Ts.guiTexture.color = Released_Color;
 		}
 		if (TruckCount == 3)
 		{
@@ -2473,7 +2473,7 @@ public class MenuGUI_FT : MonoBehaviour
 			Trucks[3].gameObject.SetActive(true);	
 			Trucks[4].gameObject.SetActive(false);
 			
-			Btn_Next_Ts.guiTexture.color = new Vector4(0.5f , 0.5f, 0.5f, 0.5f);
+			Btn_Next_Ts.guiTexture.color = Released_Color;
 		}
 		if (TruckCount == 5)
 		{
