@@ -11,7 +11,7 @@ public class JFlipBack : MonoBehaviour {
 	void Update () {
 
 		if(Input.GetKeyDown("r")){
-            	rigidbody.velocity = new Vector3(0, 0, 0); 
+            	rigidbody.velocity = Vector3.zero; 
        	  
 			Vector3 rotation = transform.localRotation.eulerAngles;
             rotation.x = 0;
